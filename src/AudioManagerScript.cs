@@ -28,13 +28,12 @@ public class AudioManagerScript : MonoBehaviour {
 		switch (clip){
 
 		   case "click":
-			// Pitch is randomized per click and never reset, so later goal sounds play at the last
-			// click's pitch.
 			audioSrc.pitch = Random.Range(0.8f, 1.2f);
 			audioSrc.PlayOneShot(clickSound);
 			break;
 
 		 case "goal":
+			audioSrc.pitch = 1;
 			audioSrc.PlayOneShot(goalSound);
 			break;
 		}
