@@ -53,7 +53,6 @@ public class Program
 	public static void Play(string line)
 	{
 		var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		Input.keys.Clear();
 		int frames = 1;
 		if (w[0] == "click") GUI.click = new Vector2(float.Parse(w[1]), float.Parse(w[2]));
 		else { frames = int.Parse(w[0]); Input.keys.UnionWith(w.Skip(1)); }
