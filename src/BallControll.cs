@@ -23,8 +23,7 @@ public class BallControll : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector2 currentVelocity =new Vector2(rb2d.velocity.x, rb2d.velocity.y);
-        Vector2 newVelocity = new Vector2(rb2d.position.x, rb2d.position.y);
+        Vector2 currentVelocity = rb2d.velocity;
 
         Debug.Log(rb2d.velocity);
         // Only overshoots are pulled back: above 32 becomes 30, above 25 on x becomes 20, so
@@ -51,7 +50,6 @@ public class BallControll : MonoBehaviour
 
 
 
-        newVelocity = new Vector2(rb2d.position.x, rb2d.position.y);
         // Written every frame, so forces added elsewhere show up as velocity only after this cap
         // runs.
         rb2d.velocity = currentVelocity;
