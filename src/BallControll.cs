@@ -60,11 +60,11 @@ public class BallControll : MonoBehaviour
 
 		Vector2 currentVelocity = rb2d.velocity;
 		// Reflects vertical speed on every hit, but only paddle hits write it back.
-		currentVelocity.y = rb2d.velocity.y * (-1) * 1;
+		currentVelocity.y = -rb2d.velocity.y;
 		if (collision.collider.tag == "Player")
 		{
             // Half the paddle's velocity is added, so a paddle moving at 10 adds 5 to the ball.
-            rb2d.velocity = currentVelocity + (collision.collider.attachedRigidbody.velocity)/2;
+            rb2d.velocity = currentVelocity + collision.collider.attachedRigidbody.velocity / 2;
             AudioManagerScript.PlaySound("click"); 
 		}
 		

@@ -43,7 +43,7 @@ public class GM : MonoBehaviour {
     public void Update()
 
     {
-        currentTime += 1*Time.deltaTime;
+        currentTime += Time.deltaTime;
     }
 
     private void OnGUI()
